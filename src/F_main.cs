@@ -49,6 +49,8 @@ namespace r_shipNo1
             f.ShowDialog();
             f.Dispose();
             f=null;
+            // 環境設定で保存したログイン情報を読み直す
+            set.Reload();
         }
 
         private void btn_CSV_Click(object sender, EventArgs e)
@@ -88,13 +90,15 @@ namespace r_shipNo1
                     ReadExcel(2);            
             }
 
+            // When no rows were read (for example the file dialog was cancelled), the run stops
+            // here and the login does not start.
             if (dtOrder.Rows.Count == 0)
             {
                 MessageBox.Show("データがありません。", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                ButtonEnabled(true);
+                return;
             }
 
-            // Login starts even when no rows were read. The empty table is only caught later, when
-            // the write loop begins.
             DocCompCondition = 1;
             webB1.Navigate("https://glogin.rms.rakuten.co.jp/?sp_id=1");
 
@@ -116,10 +120,10 @@ namespace r_shipNo1
                     //          RMSログイン画面
                     //----------------------------------------------------------
                     case 1:
-                        webB1.Document.All.GetElementsByName("login_id")[0].Focus();
+                        webB1.Document.All.GetElementsByName("login_id")[0].InvokeMember("focus");
                         webB1.Document.All.GetElementsByName("login_id")[0].InnerText = set.R_login_id;
 
-                        webB1.Document.All.GetElementsByName("passwd")[0].Focus();
+                        webB1.Document.All.GetElementsByName("passwd")[0].InvokeMember("focus");
                         webB1.Document.All.GetElementsByName("passwd")[0].InnerText = set.R_login_pass;
                         // The onchange event is raised after setting InnerText, so any script
                         // watching the field sees the new value before submit.
@@ -139,10 +143,10 @@ namespace r_shipNo1
                             return;
                         }
 
-                        webB1.Document.All.GetElementsByName("user_id")[0].Focus();
+                        webB1.Document.All.GetElementsByName("user_id")[0].InvokeMember("focus");
                         webB1.Document.All.GetElementsByName("user_id")[0].InnerText = set.R_user_id;
 
-                        webB1.Document.All.GetElementsByName("user_passwd")[0].Focus();
+                        webB1.Document.All.GetElementsByName("user_passwd")[0].InvokeMember("focus");
                         webB1.Document.All.GetElementsByName("user_passwd")[0].InnerText = set.R_user_pass;
                         webB1.Document.All.GetElementsByName("user_passwd")[0].RaiseEvent("onchange");
                         webB1.Document.All.GetElementsByName("submit")[0].InvokeMember("click");
@@ -235,8 +239,7 @@ namespace r_shipNo1
             arr_on.Clear();
 
             indx = 0;
-            // Rows[0] throws when the table is empty. The catch in DocumentCompleted then shows a
-            // message and resets the state to 0.
+            // btn_CSV_Click starts the login only when rows were read, so Rows[0] exists here.
             _No = dtOrder.Rows[indx]["受注"].ToString().Trim();
             webB1.Navigate("https://order.rms.rakuten.co.jp/rms/mall/order/rb/vc?__event=BO02_001_013&order_number=" + _No);
             DocCompCondition = 10;

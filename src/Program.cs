@@ -6,6 +6,21 @@ namespace r_shipNo1
     using System.Text.RegularExpressions;
     using System.Windows.Forms;
 
+    static class Program
+    {
+        /// <summary>
+        /// アプリケーションのメイン エントリ ポイントです。ライセンスキーが確認できたときだけメイン画面を開きます。
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            if (new C_MarkKey().MarkCodeRead())
+                Application.Run(new F_main());
+        }
+    }
+
     /// <summary>
     /// Holds the licence-key check and the files for the key and the settings memo, both kept under
     /// the user's application data folder.
