@@ -13,6 +13,7 @@ if [ -z "${DISPLAY:-}" ]; then
   Xvfb :77 -screen 0 1024x768x24 -nolisten tcp &
   pids+=($!)
   export DISPLAY=:77
+  sleep 1
 fi
 
 port="${RMS_SITE_PORT:-8731}"
