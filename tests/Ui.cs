@@ -60,7 +60,7 @@ namespace r_shipNo1.Tests
 
         public static Action<Form> Press(string text)
         {
-            return f => Buttons(f).First(b => b.Text == text).PerformClick();
+            return f => All(f).OfType<Button>().First(b => b.Text == text).PerformClick();
         }
 
         /// <summary>Types the path into a file dialog's file name box and opens it.</summary>
@@ -68,7 +68,7 @@ namespace r_shipNo1.Tests
         {
             return f =>
             {
-                Combos(f).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 ((Button)f.AcceptButton).PerformClick();
             };
         }
@@ -89,9 +89,5 @@ namespace r_shipNo1.Tests
         {
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
-
-        private static IEnumerable<Button> Buttons(Control parent) { return All(parent).OfType<Button>(); }
-
-        private static IEnumerable<ComboBox> Combos(Control parent) { return All(parent).OfType<ComboBox>(); }
     }
 }

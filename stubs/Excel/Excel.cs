@@ -1,6 +1,6 @@
 // Stand-in for the Excel host (Microsoft.Office.Interop.Excel), which needs Excel and COM and so
 // cannot run here. Only the types and members that F_main.ReadExcel calls exist. It reads the
-// first sheet of an .xls or .xlsx workbook with ExcelDataReader; rows and columns count from 1.
+// sheets of an .xls or .xlsx workbook with ExcelDataReader; sheets, rows and columns count from 1.
 namespace Microsoft.Office.Interop.Excel
 {
     using System.Collections.Generic;
