@@ -99,10 +99,10 @@ namespace r_shipNo1
                 return;
             }
 
+            // The button stays off while the login and writing run; rms_last_data turns it back on
+            // at the end, RMS_login_End when the user declines to write.
             DocCompCondition = 1;
             webB1.Navigate("https://glogin.rms.rakuten.co.jp/?sp_id=1");
-
-            ButtonEnabled(true);
 
         }
         private void webB1_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
@@ -234,7 +234,10 @@ namespace r_shipNo1
         {
             DialogResult res=MessageBox.Show(dtOrder.Rows.Count.ToString() + " 件：RMSに書込みしてよいですか？", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (res == DialogResult.No)
+            {
+                ButtonEnabled(true);
                 return false;
+            }
 
             arr_on.Clear();
 
@@ -346,48 +349,59 @@ namespace r_shipNo1
 
             oXls = new Microsoft.Office.Interop.Excel.Application();
             oXls.Visible = false;
+            oWBook = null;
 
-            oWBook = (Microsoft.Office.Interop.Excel.Workbook)(oXls.Workbooks.Open(filePass1,
-                Missing.Value, Missing.Value, Missing.Value,
-                Missing.Value, Missing.Value, Missing.Value,
-                Missing.Value, Missing.Value, Missing.Value,
-                Missing.Value, Missing.Value, Missing.Value,
-                Missing.Value, Missing.Value));
-
-            Microsoft.Office.Interop.Excel.Worksheet oWS;
-            oWS = (Microsoft.Office.Interop.Excel.Worksheet)oWBook.Sheets[1];
-
-            string aa = "";
-            string[] ABC = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
-
-            // The last used cell sets the row range, so blank rows inside that range are still
-            // read and come through as empty order numbers.
-            Microsoft.Office.Interop.Excel.Range lastcel = oWS.Cells.SpecialCells(Microsoft.Office.Interop.Excel.XlCellType.xlCellTypeLastCell, Missing.Value);
-            int lastrow = lastcel.Row;
-            DataRow new_row;
-            while (cc <= lastrow)
+            try
             {
-                new_row = dtOrder.NewRow();
+                oWBook = (Microsoft.Office.Interop.Excel.Workbook)(oXls.Workbooks.Open(filePass1,
+                    Missing.Value, Missing.Value, Missing.Value,
+                    Missing.Value, Missing.Value, Missing.Value,
+                    Missing.Value, Missing.Value, Missing.Value,
+                    Missing.Value, Missing.Value, Missing.Value,
+                    Missing.Value, Missing.Value));
 
-                Microsoft.Office.Interop.Excel.Range AA = (Microsoft.Office.Interop.Excel.Range)oWS.Cells[cc, Order_No1];
-                // Text gives the displayed text, so the cell's formatting decides how a number
-                // appears, for example with or without a leading zero.
-                aa = AA.Text.ToString();
-                new_row["受注"] = aa;
+                Microsoft.Office.Interop.Excel.Worksheet oWS;
+                oWS = (Microsoft.Office.Interop.Excel.Worksheet)oWBook.Sheets[1];
 
-                AA = (Microsoft.Office.Interop.Excel.Range)oWS.Cells[cc, Sihp_No1];
-                aa = AA.Text.ToString();
-                new_row["配送"] = aa;
+                string aa = "";
+                string[] ABC = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
 
-                dtOrder.Rows.Add(new_row);
+                // The last used cell sets the row range, so blank rows inside that range are still
+                // read and come through as empty order numbers.
+                Microsoft.Office.Interop.Excel.Range lastcel = oWS.Cells.SpecialCells(Microsoft.Office.Interop.Excel.XlCellType.xlCellTypeLastCell, Missing.Value);
+                int lastrow = lastcel.Row;
+                DataRow new_row;
+                while (cc <= lastrow)
+                {
+                    new_row = dtOrder.NewRow();
 
-                cc++;
+                    Microsoft.Office.Interop.Excel.Range AA = (Microsoft.Office.Interop.Excel.Range)oWS.Cells[cc, Order_No1];
+                    // Text gives the displayed text, so the cell's formatting decides how a number
+                    // appears, for example with or without a leading zero.
+                    aa = AA.Text.ToString();
+                    new_row["受注"] = aa;
+
+                    AA = (Microsoft.Office.Interop.Excel.Range)oWS.Cells[cc, Sihp_No1];
+                    aa = AA.Text.ToString();
+                    new_row["配送"] = aa;
+
+                    dtOrder.Rows.Add(new_row);
+
+                    cc++;
+                }
             }
-
-            // The workbook and Excel are only closed on this path. An exception while reading
-            // leaves them open.
-            oWBook.Close(Missing.Value, Missing.Value, Missing.Value);
-            oXls.Quit();
+            catch (Exception E1)
+            {
+                MessageBox.Show("該当ファイルの読み込みにエラーが発生しました。\n\n\n----<詳細>----\n" + E1.Message,
+                    "ファイル読み込みエラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                // The workbook and Excel are closed whether or not the reading succeeded.
+                if (oWBook != null)
+                    oWBook.Close(Missing.Value, Missing.Value, Missing.Value);
+                oXls.Quit();
+            }
 
         }
 
@@ -401,6 +415,7 @@ namespace r_shipNo1
 
             int cc = 0;
             string[] ABC;
+            StreamReader r = null;
 
             if (filePass1 == "")
                 return;
@@ -408,7 +423,7 @@ namespace r_shipNo1
             {
                 try
                 {
-                    StreamReader r = new StreamReader(filePass1, System.Text.Encoding.GetEncoding("Shift_JIS"));
+                    r = new StreamReader(filePass1, System.Text.Encoding.GetEncoding("Shift_JIS"));
                     // Peek returns -1 at end of file, so every line is read, including the last
                     // one when it has no trailing newline.
                     while (r.Peek() > -1)
@@ -432,14 +447,20 @@ namespace r_shipNo1
                         }
                         cc++;
                     }
-                    r.Close();
-                    r.Dispose();
                 }
                 catch (Exception E1)
                 {
                     //何かエラーが起きた時の処理
                     MessageBox.Show("該当ファイルの読み込みにエラーが発生しました。\n\n\n----<詳細>----\n" + E1.Message,
                         "ファイル読み込みエラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                finally
+                {
+                    if (r != null)
+                    {
+                        r.Close();
+                        r.Dispose();
+                    }
                 }
             }
         }

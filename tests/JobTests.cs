@@ -83,6 +83,19 @@ namespace r_shipNo1.Tests
         }
 
         [Fact]
+        public void A_file_that_Excel_cannot_open_is_reported_and_stops_before_the_login()
+        {
+            using (var main = new F_main())
+            {
+                var seen = Ui.Run(() => Start(main, true), Settings("rpass"), Ui.Open(Data("orders.csv")), Ui.Press("OK"), Ui.Press("OK"));
+
+                Assert.StartsWith("該当ファイルの読み込みにエラーが発生しました。", seen[2]);
+                Assert.Equal("データがありません。", seen[3]);
+                Assert.True(Ui.Find<Button>(main, "btn_CSV").Enabled);
+            }
+        }
+
+        [Fact]
         public void Cancelling_the_file_dialog_stops_before_the_login()
         {
             using (var main = new F_main())
