@@ -26,7 +26,7 @@ namespace r_shipNo1
 
         string _No = "";
         int Order_No1;
-        int Sihp_No1;
+        int Ship_No1;
 
         C_MarkKey KeyCtrl = new C_MarkKey();
 
@@ -70,7 +70,7 @@ namespace r_shipNo1
             // If a column value is not a number, TryParse leaves 0. A column of 0 then fails in
             // both readers.
             Int32.TryParse(arr[1], out Order_No1);
-            Int32.TryParse(arr[2], out Sihp_No1);
+            Int32.TryParse(arr[2], out Ship_No1);
 
             dtOrder.Clear();
 
@@ -284,9 +284,9 @@ namespace r_shipNo1
         {
             // Only one tracking number per order is written. When an order appears on several
             // rows, each row rewrites it, so the last row's number remains.
-            string get_pass = dtOrder.Rows[indx]["配送"].ToString().Trim();
+            string ship_no = dtOrder.Rows[indx]["配送"].ToString().Trim();
 
-            if (get_pass != "")
+            if (ship_no != "")
             {
                 // The basket id read from the page is part of the field names, for example
                 // shipping_number_{order}_{basket}. The page's first basket_id field is the only
@@ -296,7 +296,7 @@ namespace r_shipNo1
                 if (webB1.Document.All.GetElementsByName("shipping_number_" + _No + "_" + BI).Count > 0)
                 {
                     // Slashes become hyphens, so "123/456" is written as "123-456".
-                    webB1.Document.All.GetElementsByName("shipping_number_" + _No + "_" + BI)[0].InnerText = get_pass.Replace("/","-");
+                    webB1.Document.All.GetElementsByName("shipping_number_" + _No + "_" + BI)[0].InnerText = ship_no.Replace("/","-");
                 }
 
                 if (webB1.Document.All.GetElementsByName("deliver_company_" + _No + "_" + BI).Count > 0)
@@ -381,7 +381,7 @@ namespace r_shipNo1
                     aa = AA.Text.ToString();
                     new_row["受注"] = aa;
 
-                    AA = (Microsoft.Office.Interop.Excel.Range)oWS.Cells[cc, Sihp_No1];
+                    AA = (Microsoft.Office.Interop.Excel.Range)oWS.Cells[cc, Ship_No1];
                     aa = AA.Text.ToString();
                     new_row["配送"] = aa;
 
@@ -441,7 +441,7 @@ namespace r_shipNo1
                                 ABC = s.Split(',');
                                 DataRow new_row = dtOrder.NewRow();
                                 new_row["受注"] = ABC[Order_No1 - 1];
-                                new_row["配送"] = ABC[Sihp_No1 - 1];
+                                new_row["配送"] = ABC[Ship_No1 - 1];
                                 dtOrder.Rows.Add(new_row);
                             }
                         }
