@@ -353,18 +353,15 @@ namespace r_shipNo1
 
             try
             {
-                oWBook = (Microsoft.Office.Interop.Excel.Workbook)(oXls.Workbooks.Open(filePass1,
+                oWBook = oXls.Workbooks.Open(filePass1,
                     Missing.Value, Missing.Value, Missing.Value,
                     Missing.Value, Missing.Value, Missing.Value,
                     Missing.Value, Missing.Value, Missing.Value,
                     Missing.Value, Missing.Value, Missing.Value,
-                    Missing.Value, Missing.Value));
+                    Missing.Value, Missing.Value);
 
                 Microsoft.Office.Interop.Excel.Worksheet oWS;
                 oWS = (Microsoft.Office.Interop.Excel.Worksheet)oWBook.Sheets[1];
-
-                string aa = "";
-                string[] ABC = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
 
                 // The last used cell sets the row range, so blank rows inside that range are still
                 // read and come through as empty order numbers.
@@ -375,15 +372,13 @@ namespace r_shipNo1
                 {
                     new_row = dtOrder.NewRow();
 
-                    Microsoft.Office.Interop.Excel.Range AA = (Microsoft.Office.Interop.Excel.Range)oWS.Cells[cc, Order_No1];
+                    Microsoft.Office.Interop.Excel.Range cel = (Microsoft.Office.Interop.Excel.Range)oWS.Cells[cc, Order_No1];
                     // Text gives the displayed text, so the cell's formatting decides how a number
                     // appears, for example with or without a leading zero.
-                    aa = AA.Text.ToString();
-                    new_row["受注"] = aa;
+                    new_row["受注"] = cel.Text.ToString();
 
-                    AA = (Microsoft.Office.Interop.Excel.Range)oWS.Cells[cc, Ship_No1];
-                    aa = AA.Text.ToString();
-                    new_row["配送"] = aa;
+                    cel = (Microsoft.Office.Interop.Excel.Range)oWS.Cells[cc, Ship_No1];
+                    new_row["配送"] = cel.Text.ToString();
 
                     dtOrder.Rows.Add(new_row);
 
