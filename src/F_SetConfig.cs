@@ -17,7 +17,7 @@ namespace r_shipNo1
         {
             // 設定メモは「見出し行フラグ,受注番号の列,配送番号の列」。空なら 1,1,2
             string[] arr = { "1", "1", "2" };
-            string line = KeyCtrl.Read2();
+            string line = KeyCtrl.ReadMemo();
             if (line != "")
                 arr = line.Split(',');
 
@@ -33,7 +33,7 @@ namespace r_shipNo1
 
         private void btn_Save_Click(object sender, EventArgs e)
         {
-            KeyCtrl.write2((chk_Header.Checked ? "1" : "0") + "," + num_Order.Value.ToString() + "," + num_Ship.Value.ToString());
+            KeyCtrl.WriteMemo((chk_Header.Checked ? "1" : "0") + "," + num_Order.Value.ToString() + "," + num_Ship.Value.ToString());
 
             set.R_login_id = txt_LoginId.Text;
             set.R_login_pass = txt_LoginPass.Text;

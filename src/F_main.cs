@@ -58,10 +58,10 @@ namespace r_shipNo1
             string[] arr;
             string[] arr_na = { "1", "1", "2" };
 
-            // The saved key line is "skip flag,order column,tracking column", for example "0,3,5".
+            // The settings memo is "skip flag,order column,tracking column", for example "0,3,5".
             // Column numbers count from 1. An empty line falls back to 1,1,2: header row skipped,
             // order number in column 1, tracking number in column 2.
-            string line = KeyCtrl.Read2();
+            string line = KeyCtrl.ReadMemo();
             if (line == "")
                 arr = arr_na;
             else
@@ -80,9 +80,9 @@ namespace r_shipNo1
                 // Flag "0" means the file has no header row. CSV counts lines from 0 and Excel
                 // counts rows from 1, so the start values differ by one between the two readers.
                 if (arr[0] == "0")
-                    ReadCSV2(0);
+                    ReadCSV(0);
                 else
-                    ReadCSV2(1);
+                    ReadCSV(1);
             }else{
                 if (arr[0] == "0")
                     ReadExcel(1);
@@ -403,7 +403,7 @@ namespace r_shipNo1
         /// <summary>
         /// 各ファイル読み込み
         /// </summary>
-        private void ReadCSV2(int s_cc)
+        private void ReadCSV(int s_cc)
         {
             //ファイル選択
             string filePass1 = ShowOpenFileDialog("CSV", "(*.csv)|*.csv|");

@@ -413,7 +413,7 @@ namespace r_shipNo1
         /// Stores the settings memo the same way Overwrite stores the key, replacing the whole
         /// file.
         /// </summary>
-        internal void write2(string strW)
+        internal void WriteMemo(string strW)
         {
             string strFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             StreamWriter sw;
@@ -444,11 +444,11 @@ namespace r_shipNo1
         /// Returns the whole memo. It returns an empty string both on a first run, when the file is
         /// newly created, and after a read error.
         /// </summary>
-        internal string Read2()
+        internal string ReadMemo()
         {
             string strFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             StreamReader sr;
-            string strMarkCode;
+            string strMemo;
 
             if (!Directory.Exists(Directory.GetParent(strFolder + MemoFile).FullName)) Directory.CreateDirectory(Directory.GetParent(strFolder + MemoFile).FullName);
             if (!File.Exists(strFolder + MemoFile)) File.Create(strFolder + MemoFile).Close();
@@ -457,11 +457,11 @@ namespace r_shipNo1
             try
             {
                 sr = new StreamReader(strFolder + MemoFile, System.Text.Encoding.GetEncoding("Shift_JIS"));
-                strMarkCode = sr.ReadToEnd();
+                strMemo = sr.ReadToEnd();
                 sr.Close();
                 sr.Dispose();
 
-                return strMarkCode;
+                return strMemo;
             }
             catch (Exception e)
             {
